@@ -61,7 +61,7 @@ namespace MobileStreams
 
 			// The logo file must exist under ChanPics in the application directory, or the Bitmap
 			// constructor throws.
-			this.pictureBox1.Image = new Bitmap(XMLHandling.strAppDir + @"\ChanPics\" + chanData.ChannelLogo);
+			this.pictureBox1.Image = new Bitmap(System.IO.Path.Combine(XMLHandling.strAppDir, "ChanPics", chanData.ChannelLogo));
 
 			if (cbStreams.Items.Count > 0)
 			{
