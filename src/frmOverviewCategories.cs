@@ -170,6 +170,13 @@ namespace MobileStreams
 				currentType = ViewTypes.Audio;
 			}
 
+			// A data folder stored by the settings screen replaces the program's own folder
+			object dataDir = Registry.CurrentUser.GetValue(@"Software\MobileMediaStreams\dataDir");
+			if (dataDir != null)
+			{
+				XMLHandling.strAppDir = dataDir.ToString();
+			}
+
 			LoadCategories();
 		
 		}

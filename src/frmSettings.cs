@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using System.IO;
+using Microsoft.Win32;
 
 namespace MobileStreams
 {
@@ -111,12 +113,26 @@ namespace MobileStreams
 			this.Close();
 		}
 
+		// Show the data folder in use
+
 		private void frmSettings_Load(object sender, System.EventArgs e)
 		{
+			textBox1.Text = XMLHandling.strAppDir;
 		}
+
+		// Store an existing data folder beside the view; it is used from the next start
 
 		private void menuitemOK_Click(object sender, System.EventArgs e)
 		{
+			if (Directory.Exists(textBox1.Text))
+			{
+				Registry.CurrentUser.SetValue(@"Software\MobileMediaStreams\dataDir", textBox1.Text);
+				this.Close();
+			}
+			else
+			{
+				label3.Text = "This folder does not exist.";
+			}
 		}
 
 	}
