@@ -45,8 +45,6 @@ namespace MobileStreams
 
 			XMLHandling.SortChannels(ref channels);
 
-			lvChannels.Items.Clear();
-
 			foreach (Channel chan in channels)
 			{
 				if (chan.Category == category)
