@@ -42,6 +42,7 @@ namespace MobileStreams
 			// the caller.
 			frmPlayer frmP = new frmPlayer((Stream)cbStreams.SelectedItem);
 			frmP.ShowDialog();
+			frmP.Dispose();
 			this.Close();
 		}
 

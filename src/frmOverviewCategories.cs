@@ -225,6 +225,7 @@ namespace MobileStreams
 			// Create & call the next form (channel overview)
 			frmOverviewChannels frmOverview = new frmOverviewChannels(SelectedCategory, SelectedView);
 			frmOverview.ShowDialog();
+			frmOverview.Dispose();
 
 		}
 
@@ -233,6 +234,7 @@ namespace MobileStreams
 			frmSettings frmSetting = new frmSettings();
 
 			frmSetting.ShowDialog();
+			frmSetting.Dispose();
 
 		}
 
@@ -285,6 +287,7 @@ namespace MobileStreams
 			frmAbout frmA = new frmAbout();
 
 			frmA.ShowDialog();
+			frmA.Dispose();
 		}
 
 		/// <summary>

@@ -73,6 +73,7 @@ namespace MobileStreams
 
 			frmChannelDetails frmDetails = new frmChannelDetails(channels[Convert.ToInt32(lvChannels.FocusedItem.Text)]);
 			frmDetails.ShowDialog();
+			frmDetails.Dispose();
 		}
 
 		private void menuitemBack_Click(object sender, System.EventArgs e)

@@ -71,6 +71,18 @@ namespace MobileStreams.Tests
 				Form main = Shown(new frmOverviewCategories());
 				Assert.Equal(Lines("CategoriesVideo.txt"), Column(main, "lvCategories", 1));
 				Assert.Equal("0", ((ListView)main.Controls["lvCategories"]).FocusedItem.Text);
+
+				// Select opens the category's channel list; once Back closes it, it is released
+				Form list = null;
+				EventHandler back = (s, e) =>
+				{
+					list = list ?? Application.OpenForms.OfType<frmOverviewChannels>().FirstOrDefault();
+					list?.Menu.MenuItems[1].PerformClick();
+				};
+				Application.Idle += back;
+				main.Menu.MenuItems[0].PerformClick();
+				Application.Idle -= back;
+				Assert.True(list.IsDisposed);
 				main.Close();
 			});
 		}
