@@ -146,7 +146,7 @@ namespace MobileStreams
 
 		// OnLoad. Restore view type and load categories
 
-		private void frmOverview_Load(object sender, System.EventArgs e)
+		private void frmOverviewCategories_Load(object sender, System.EventArgs e)
 		{
 			// There should be an entry in the registry. If not, create it
 			try 
@@ -238,23 +238,23 @@ namespace MobileStreams
 
 		}
 
-		private void lvChannels_KeyPress(object sender, KeyPressEventArgs e)
+		private void lvCategories_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			int ChanNumber=0;
+			int CategoryNumber=0;
 
 			try
 			{
-				// Only a single digit parses. Any other key throws and leaves ChanNumber at 0,
+				// Only a single digit parses. Any other key throws and leaves CategoryNumber at 0,
 				// which is ignored along with item 0 itself, so keys 1 to 9 open items 1 to 9.
-				ChanNumber = Convert.ToInt32(e.KeyChar.ToString());
+				CategoryNumber = Convert.ToInt32(e.KeyChar.ToString());
 			}
 			catch (Exception)
 			{
 			}
 
-			if ((ChanNumber > 0) && (ChanNumber < lvCategories.Items.Count))
+			if ((CategoryNumber > 0) && (CategoryNumber < lvCategories.Items.Count))
 			{
-				ListViewItem Item = lvCategories.Items[ChanNumber];
+				ListViewItem Item = lvCategories.Items[CategoryNumber];
 				Item.Selected = true;
 				Item.Focused = true;
 				this.menuitemSELECT_Click(null, null);
@@ -392,7 +392,7 @@ namespace MobileStreams
 			this.lvCategories.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
 			this.lvCategories.Name = "lvCategories";
 			this.lvCategories.View = System.Windows.Forms.View.Details;
-			this.lvCategories.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.lvChannels_KeyPress);
+			this.lvCategories.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.lvCategories_KeyPress);
 			// 
 			// columnheaderEmpty
 			// 
@@ -411,7 +411,7 @@ namespace MobileStreams
 			this.KeyPreview = true;
 			this.Menu = this.mainMenu;
 			this.Name = "frmOverviewCategories";
-			this.Load += new EventHandler(frmOverview_Load);
+			this.Load += new EventHandler(frmOverviewCategories_Load);
 			this.KeyPress += new KeyPressEventHandler(frmOverviewCategories_KeyPress);
 			this.ResumeLayout(false);
 

@@ -50,7 +50,7 @@ namespace MobileStreams
 			}
 		}
 
-		private void menuItem1_Click(object sender, System.EventArgs e)
+		private void menuitemFullscreen_Click(object sender, System.EventArgs e)
 		{
 			if (axWindowsMediaPlayer1.fullScreen)
 			{
@@ -111,7 +111,7 @@ namespace MobileStreams
 			// menuitemFullscreen
 			// 
 			resources.ApplyResources(this.menuitemFullscreen, "menuitemFullscreen");
-			this.menuitemFullscreen.Click += new System.EventHandler(this.menuItem1_Click);
+			this.menuitemFullscreen.Click += new System.EventHandler(this.menuitemFullscreen_Click);
 			// 
 			// menuitemBack
 			// 
