@@ -51,27 +51,27 @@ namespace MobileStreams
 
 		public static Channel[] getChannels (string name) 
 		{ 
-			Channel[] Canals;
+			Channel[] Channels;
 
 			// The file's root must be a Channel array as XmlSerializer writes it (ArrayOfChannel),
 			// or Deserialize throws.
 			XmlSerializer s = new XmlSerializer(typeof(Channel[]));
 
 			TextReader r = new StreamReader(name);
-			Canals = (Channel[]) s.Deserialize(r);
+			Channels = (Channel[]) s.Deserialize(r);
 			r.Close();
 
-			return Canals;
+			return Channels;
 		}
 
 		/* Write channels to disk */
 
-		public static void WriteChannels (Channel[] Canals, string filename)
+		public static void WriteChannels (Channel[] Channels, string filename)
 		{
 			XmlSerializer s = new XmlSerializer(typeof(Channel[]));
 
 			TextWriter writer = new StreamWriter(filename);
-			s.Serialize(writer, Canals);
+			s.Serialize(writer, Channels);
 			writer.Close();
 		}
 
