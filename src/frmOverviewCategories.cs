@@ -271,7 +271,7 @@ namespace MobileStreams
 		private void frmOverviewCategories_KeyPress(object sender, KeyPressEventArgs e)
 		{
 			// With KeyPreview on, Enter anywhere on the form opens the focused category.
-			if (e.KeyChar == (char)13)
+			if (e.KeyChar == (char)Keys.Enter)
 			{
 				menuitemSELECT_Click(null, null);
 			}

@@ -84,7 +84,7 @@ namespace MobileStreams
 		private void frmOverviewChannels_KeyPress(object sender, KeyPressEventArgs e)
 		{
 			// With KeyPreview on, Enter anywhere on the form opens the focused channel.
-			if (e.KeyChar == (char)13)
+			if (e.KeyChar == (char)Keys.Enter)
 			{
 				menuitemSELECT_Click(null, null);
 			}

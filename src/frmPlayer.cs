@@ -29,7 +29,7 @@ namespace MobileStreams
 		{
 			// ESC key
 
-			if (e.KeyChar == (char)27)
+			if (e.KeyChar == (char)Keys.Escape)
 			{
 				// With KeyPreview on, the form sees ESC first, and marking it handled keeps it
 				// from reaching the focused control.
@@ -46,7 +46,7 @@ namespace MobileStreams
 			catch (Exception e1)
 			{
 				// A URL the player rejects only shows a message; the form stays open.
-				MessageBox.Show(string.Format("The URL you provided seems to be invalid: {0}", (string)e1.Message));
+				MessageBox.Show(string.Format("The URL you provided seems to be invalid: {0}", e1.Message));
 			}
 		}
 
