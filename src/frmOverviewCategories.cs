@@ -216,11 +216,11 @@ namespace MobileStreams
 			int SelectedView=0;
 			if (currentType == ViewTypes.Audio) 
 			{
-				SelectedView = 0;
+				SelectedView = (int)ViewTypes.Audio;
 			}
 			else if (currentType == ViewTypes.Video)
 			{
-				SelectedView = 1;
+				SelectedView = (int)ViewTypes.Video;
 			}
 			// Create & call the next form (channel overview)
 			frmOverviewChannels frmOverview = new frmOverviewChannels(SelectedCategory, SelectedView);
